@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class Titl_s : MonoBehaviour {
+	public int time_flag;
+	public static int title_time_tmp;
+	public static int title_time;
+	// Use this for initialization
+	void Start () {	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Return held when arriving from an end scene may start a new game straight away.
+		if(Input.GetKey(KeyCode.Return)){
+			//エンターキーが押されたら
+			SceneManager.LoadScene ("MainScene");
+			//スタートシーンに移動
+		}
+
+		Debug.Log (time_flag);
+	}
+
+	/// <summary>
+	/// Same load as the Return key, for use from a UI button.
+	/// </summary>
+	public void LoadMainScene(){
+		SceneManager.LoadScene ("MainScene");
+	}
+}
