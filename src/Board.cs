@@ -126,7 +126,7 @@ public class Board : MonoBehaviour {
 
 	void Update () {
 		// BallFlag stops a second ball from spawning, so zone references are looked up only once.
-		if (Input.GetKey (KeyCode.Return) && BallFlag == 0) {
+		if (Input.GetKeyDown (KeyCode.Return) && BallFlag == 0) {
 			//エンキーが押されて，玉がまだ発生していないとき
 			transform.Rotate (0f, 0f, 40f);//板を回転させて
 			Ball = (GameObject)Resources.Load ("Ball");

@@ -8,8 +8,8 @@ public class EndScene : MonoBehaviour {
 	
 	void Update () {
 
-		// Held Return on arrival also triggers this at once.
-		if (Input.GetKey (KeyCode.Return)) {
+		// Only a fresh press counts, not Return still held from the game.
+		if (Input.GetKeyDown (KeyCode.Return)) {
 		SceneManager.LoadScene ("Title");
 			//エンターキーが押されたら，タイトルのシーンに移動
 		}

@@ -19,7 +19,7 @@ public class Gametime : MonoBehaviour {
 		int tmp_s = Board.time_s ();
 		int tmp_m = Board.time_m ();
 
-		if(Input.GetKey(KeyCode.Return)){
+		if(Input.GetKeyDown(KeyCode.Return)){
 			SceneManager.LoadScene("Title");
 			//エンターキーが押されたら，タイトルのシーンに移動
 		}

@@ -10,8 +10,8 @@ public class Titl_s : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Return held when arriving from an end scene may start a new game straight away.
-		if(Input.GetKey(KeyCode.Return)){
+		// Only a fresh press counts, so Return still held from an end scene starts no game.
+		if(Input.GetKeyDown(KeyCode.Return)){
 			//エンターキーが押されたら
 			SceneManager.LoadScene ("MainScene");
 			//スタートシーンに移動

@@ -19,6 +19,7 @@ for (string line; (line = Console.ReadLine()) != null;) {
 			for (int i = 0; i < count; i++) {
 				Player.Frame(Enum.Parse<KeyCode>(words[0]));
 			}
+			Player.Release();
 			break;
 		case "wait":
 			for (int i = 0; i < count; i++) {

@@ -9,7 +9,7 @@ namespace UnityEngine {
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		internal static string next;
-		internal static KeyCode[] held = { };
+		internal static KeyCode[] held = { }, before = { };
 
 		public static List<GameObject> objects { get; private set; } = new List<GameObject>();
 		public static string scene { get; private set; }
@@ -31,7 +31,11 @@ namespace UnityEngine {
 			StartNew();
 		}
 
+		// Lets go of every key, so the next frame's keys are fresh presses.
+		public static void Release() => held = Array.Empty<KeyCode>();
+
 		public static void Frame(params KeyCode[] keys) {
+			before = held;
 			held = keys;
 			StartNew();
 			foreach (var script in Scripts().Where(s => s.started).ToList()) {

@@ -120,6 +120,7 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static bool GetKey(KeyCode key) => Player.held.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => GetKey(key) && !Player.before.Contains(key);
 	}
 
 	public static class Time {

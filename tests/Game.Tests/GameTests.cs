@@ -14,6 +14,7 @@ public class GameTests {
 		Console.SetError(TextWriter.Null);
 		Scenes.Register();
 		Player.Load("Title");
+		Player.Release();
 	}
 
 	static void Frames(int count, params KeyCode[] keys) {
@@ -38,6 +39,8 @@ public class GameTests {
 	public void J1_ReturnOrStartButtonLoadsMainScene() {
 		Frames(1, KeyCode.Return);
 		Assert.Equal("MainScene", Player.scene);
+		Frames(5, KeyCode.Return);
+		Assert.Null(GameObject.Find("Ball(Clone)"));
 		Player.Load("Title");
 		GameObject.Find("Title").GetComponent<Titl_s>().LoadMainScene();
 		Frames(1);
@@ -74,6 +77,7 @@ public class GameTests {
 	public void J4_ReturnLaunchesOneBallHarderWithMorePower() {
 		float LaunchedX(float power) {
 			Player.Load("MainScene");
+			Player.Release();
 			GameObject.Find("Gauge").GetComponent<Gauge>().power = power;
 			Frames(1, KeyCode.Return);
 			var ball = GameObject.Find("Ball(Clone)").transform;
@@ -124,11 +128,13 @@ public class GameTests {
 		for (int k = 1; k <= 5; k++) {
 			shown = Text("Time_empty");
 			Player.Touch(ball, GameObject.Find("Point" + k + "(Clone)"));
-			Frames(1);
+			Frames(1, KeyCode.Return);
 		}
 		Assert.Equal("end2", Player.scene);
-		Frames(1);
+		Frames(1, KeyCode.Return);
+		Assert.Equal("end2", Player.scene);
 		Assert.Equal("クリアタイム  " + shown, Text("Time_empty"));
+		Frames(1);
 		Frames(1, KeyCode.Return);
 		Assert.Equal("Title", Player.scene);
 	}
@@ -136,9 +142,11 @@ public class GameTests {
 	[Fact]
 	public void J9_FallingOrSpaceEndsTheGame() {
 		Launch();
-		Frames(64 * 3);
+		Frames(64);
+		Frames(64, KeyCode.Return);
 		Assert.Equal("end1", Player.scene);
-		Frames(1, KeyCode.Return);
+		Frames(1);
+		Frames(2, KeyCode.Return);
 		Assert.Equal("Title", Player.scene);
 		Player.Load("MainScene");
 		Frames(1, KeyCode.Space);
