@@ -15,7 +15,6 @@ public class Gametime : MonoBehaviour {
 	void Update () {
 
 		// Reads the static time Board left behind when its scene ended.
-		Text out_text = Time_empty.GetComponent<Text>();                // Time_empty → HUD へ表示
 		int tmp_s = Board.time_s ();
 		int tmp_m = Board.time_m ();
 
@@ -23,7 +22,7 @@ public class Gametime : MonoBehaviour {
 			SceneManager.LoadScene("Title");
 			//エンターキーが押されたら，タイトルのシーンに移動
 		}
-		out_text.text = "クリアタイム  "+tmp_m+"分"+tmp_s+"秒";  
+		Time_empty.GetComponent<Text>().text = "クリアタイム  "+tmp_m+"分"+tmp_s+"秒";  
 		Debug.Log (tmp_s);
 	}
 }
