@@ -36,7 +36,7 @@ public class GameTests {
 	int Count(string sound) => output.ToString().Split('\n').Count(l => l == "♪ " + sound);
 
 	[Fact]
-	public void J1_ReturnOrStartButtonLoadsMainScene() {
+	public void ReturnOrStartButtonLoadsMainScene() {
 		Frames(1, KeyCode.Return);
 		Assert.Equal("MainScene", Player.scene);
 		Frames(5, KeyCode.Return);
@@ -48,7 +48,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J2_BoardIsSetUp() {
+	public void BoardIsSetUp() {
 		Player.Load("MainScene");
 		Frames(1);
 		var empty = GameObject.Find("empty").transform;
@@ -62,7 +62,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J3_GaugeRisesShowsAndGoesBackToZero() {
+	public void GaugeRisesShowsAndGoesBackToZero() {
 		Player.Load("MainScene");
 		var gauge = GameObject.Find("Gauge").GetComponent<Gauge>();
 		Frames(3);
@@ -74,7 +74,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J4_ReturnLaunchesOneBallHarderWithMorePower() {
+	public void ReturnLaunchesOneBallHarderWithMorePower() {
 		float LaunchedX(float power) {
 			Player.Load("MainScene");
 			Player.Release();
@@ -95,7 +95,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J5_OnlyAPinHitPlaysThePinSound() {
+	public void OnlyAPinHitPlaysThePinSound() {
 		var ball = Launch();
 		Player.Touch(ball, GameObject.Find("Lid(Clone)"));
 		Assert.Equal(1, Count("pin"));
@@ -104,7 +104,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J6_AZoneScoresOnce() {
+	public void AZoneScoresOnce() {
 		var ball = Launch();
 		for (int i = 0; i < 2; i++) {
 			Player.Touch(ball, GameObject.Find("Point3(Clone)"));
@@ -115,14 +115,14 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J7_ClockShowsMinutesAndWrapsSeconds() {
+	public void ClockShowsMinutesAndWrapsSeconds() {
 		Player.Load("MainScene");
 		Frames(125 * 64);
 		Assert.Equal("2分5秒", Text("Time_empty"));
 	}
 
 	[Fact]
-	public void J8_AllZonesClearWithTheLastTimeShown() {
+	public void AllZonesClearWithTheLastTimeShown() {
 		var ball = Launch(64 * 62);
 		string shown = "";
 		for (int k = 1; k <= 5; k++) {
@@ -140,7 +140,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J9_FallingOrSpaceEndsTheGame() {
+	public void FallingOrSpaceEndsTheGame() {
 		Launch();
 		Frames(64);
 		Frames(64, KeyCode.Return);
